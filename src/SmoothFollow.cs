@@ -14,6 +14,10 @@ public class SmoothFollow : MonoBehaviour {
 		Invoke("SetTarget",0.5f);
 	}
 
+	void SetTarget() {
+		SetTarget(GameObject.FindWithTag("Player").transform);
+	}
+
 	public void SetTarget(Transform tar) {
 		target = tar;
 	}

@@ -186,12 +186,10 @@ namespace UnityEngine
                 Enable(child.gameObject);
         }
 
-        /// <summary>Runs one frame of the given length in seconds.</summary>
-        public static void Frame(float seconds)
+        /// <summary>Runs one frame of the given length in seconds; input (touches, triggers, kits' calls) runs before Update.</summary>
+        public static void Frame(float seconds, Action input = null)
         {
             frame++;
-            Time.deltaTime = seconds * Time.timeScale;
-            clock += Time.deltaTime;
             key = pressed;
             pressed = null;
             foreach (MonoBehaviour b in Live().Where(b => !b.started))
@@ -199,6 +197,9 @@ namespace UnityEngine
                 b.started = true;
                 Send(b, "Start");
             }
+            Time.deltaTime = seconds * Time.timeScale;
+            clock += Time.deltaTime;
+            input?.Invoke();
             foreach (MonoBehaviour b in Live().Where(b => b.started))
                 Send(b, "Update");
             foreach (Timer t in timers.ToList())
