@@ -80,6 +80,7 @@ public class GameManager : MonoBehaviour
     {
         gameMsgs.text = string.Empty;
         gameMsgs.text = lastMSg;
+        msnPanel.gameObject.SetActive(true);
 
         StartCoroutine(HideMsnBrfLate());
 

@@ -100,5 +100,6 @@ public class Gun_Selection : MonoBehaviour {
 
     public void Show_Rewarded_Video()
     {
+        Will_ToAndroid.ShowVideoAD();
     }
 }
