@@ -120,7 +120,7 @@ public class GameManager : MonoBehaviour
         dialLevelComplete.SetActive(false);
         FadeScreen();
         Preferences.Instance.Level++;
-        Preferences.Instance.UnlockLevel++;
+        Preferences.Instance.UnlockLevel = Mathf.Max(Preferences.Instance.UnlockLevel, Preferences.Instance.Level - 1);
         SceneManager.LoadScene("Loading");
 
     }

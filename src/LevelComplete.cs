@@ -11,7 +11,7 @@ public class LevelComplete : MonoBehaviour {
 	public void OnDieEnemy() {
 		enemyDeadCount++;
 		// Targets are indexed by level minus one, so level 1 reads element 0.
-		if (enemyDeadCount >= levelEnemyDeadTarget[Preferences.Instance.Level -1]) {
+		if (enemyDeadCount == levelEnemyDeadTarget[Preferences.Instance.Level -1]) {
 			// Completion fires three seconds after the target is reached.
 			Invoke("LevelCompleted",3f);
 		}

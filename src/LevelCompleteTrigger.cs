@@ -4,7 +4,7 @@ public class LevelCompleteTrigger : MonoBehaviour {
 	public AudioClip exp;
 	public GameObject expScene;
 	void OnTriggerEnter(Collider other) {
-		if (other.gameObject.tag == "Player") {
+		if (other.gameObject.tag == "Player" && !IsInvoking("levelComplete")) {
 			GetComponent<AudioSource>().PlayOneShot(exp);
 			GameManager.instance.FadeScreen();
 			expScene.SetActive(true);

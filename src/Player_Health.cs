@@ -17,7 +17,7 @@ public class Player_Health : MonoBehaviour {
 	void Update () {
 		health.fillAmount = GetComponent<FPSPlayer>().hitPoints / totalHealth;
 	
-		if (health.fillAmount <= 0.01F) {
+		if (health.fillAmount <= 0 && !IsInvoking("Level_Failed")) {
 			Invoke("Level_Failed",3.0f);
 		}
 	}

@@ -122,6 +122,7 @@ namespace UnityEngine
 
         public static void print(object message) => Debug.Log(message);
         public void Invoke(string methodName, float time) => Engine.Wait(this, time, methodName, null);
+        public bool IsInvoking(string methodName) => Engine.Waiting(this, methodName);
         public void StartCoroutine(IEnumerator routine) => Engine.Step(this, routine);
     }
 
@@ -258,6 +259,8 @@ namespace UnityEngine
 
         internal static void Wait(MonoBehaviour owner, float time, string method, IEnumerator routine) =>
             timers.Add(new Timer { owner = owner, due = clock + time, frame = frame, method = method, routine = routine });
+
+        internal static bool Waiting(MonoBehaviour owner, string method) => timers.Any(t => t.owner == owner && t.method == method);
     }
 
     public static class Time
@@ -320,6 +323,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static int FloorToInt(float f) => (int)MathF.Floor(f);
+        public static int Max(int a, int b) => Math.Max(a, b);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
 
         public static float LerpAngle(float a, float b, float t)

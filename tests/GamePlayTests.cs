@@ -103,6 +103,12 @@ public class GamePlayTests
         Do("tap Next");
         Assert.Equal((2, 1), (Preferences.Instance.Level, Preferences.Instance.UnlockLevel));
         Assert.Equal("Loading", Engine.SceneName);
+        // Replaying an earlier level unlocks nothing new.
+        Load("GamePlay", 2);
+        Preferences.Instance.UnlockLevel = 10;
+        Do(Kills(4));
+        Do("wait 3.1", "tap Next");
+        Assert.Equal((3, 10), (Preferences.Instance.Level, Preferences.Instance.UnlockLevel));
     }
 
     [Fact]
