@@ -35,8 +35,8 @@ public class Gun_Selection : MonoBehaviour {
     }
 
     void Hide_All_Guns() {
-        foreach (GameObject i in guns) {
-            i.gameObject.SetActive (false);
+        foreach (GameObject gun in guns) {
+            gun.SetActive (false);
         }
     }
 
