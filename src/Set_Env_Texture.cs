@@ -16,8 +16,7 @@ public class Set_Env_Texture : MonoBehaviour {
 
 	void Start () {
 		// The integer Range excludes its max, so this is 0 or 1, an even chance of the swap.
-		int random = Random.Range(0, 2);
-		if (random == 1) {
+		if (Random.Range(0, 2) == 1) {
 			//Set Cliff Textures
 			foreach(MeshRenderer c in cliffs) {
 				c.material = cliff;
