@@ -1,5 +1,6 @@
 using UnityEngine;
 
+[AddComponentMenu("Camera-Control/Smooth Follow")]
 public class SmoothFollow : MonoBehaviour {
 	
 	public Transform target;
@@ -9,7 +10,6 @@ public class SmoothFollow : MonoBehaviour {
 	public float rotationDamping = 3.0f;
 	public LayerMask lineOfSightMask = 0;
 	
-    [AddComponentMenu("Camera-Control/Smooth Follow")]
     void Start() {
 		Invoke("SetTarget",0.5f);
 	}
